@@ -5,7 +5,8 @@ namespace DynamicIP
 {
     /// <summary>
     /// Turns a registration code back into its machine key with the publisher's private key. That
-    /// key is not part of this source, so every code is refused with a CryptographicException.
+    /// key is not part of this source, so every code is refused with a CryptographicException;
+    /// it never returns null or "", which Setting.verify() would take for an empty machine key.
     /// </summary>
     public class RSA
     {

@@ -45,7 +45,7 @@ namespace DynamicIP
             if (File.Exists(filename))
             {
                 XmlSerializer xs = new XmlSerializer(typeof(Setting));
-                Stream sm = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
+                using Stream sm = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
                 setting = (Setting)xs.Deserialize(sm);
                 sm.Close();
             }

@@ -16,6 +16,9 @@ namespace DynamicIP
             Assert.Equal("http://127.0.0.1/ip", loaded.url);
             Assert.Null(loaded.reg_machineKey);
             Assert.Equal("code", loaded.reg_code);
+            File.WriteAllText(file, "<Setting>");
+            Assert.Throws<System.InvalidOperationException>(() => Setting.fromFile(file));
+            new Setting().toFile(file);
             File.Delete(file);
             Setting missing = Setting.fromFile(file);
             Assert.Null(missing.url);
